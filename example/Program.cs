@@ -41,6 +41,7 @@ menu.OnMoreClicked();
 menu.OnRateClicked();
 panel.Game_2();
 menu.OnMap_1_Clicked();
+Frames(1);
 
 // The level
 var bike = Add<Collider>("Motorbike", "Player");

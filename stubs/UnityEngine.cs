@@ -199,11 +199,13 @@ namespace UnityEngine
     {
         public static void OpenURL(string url) => Console.WriteLine("Open URL " + url);
 
-        /// <summary>Ends every object not kept by DontDestroyOnLoad; no scene files exist to load.</summary>
+        internal static bool loading;
+
+        /// <summary>At the end of the next frame, ends every object not kept by DontDestroyOnLoad; no scene files exist to load.</summary>
         public static void LoadLevelAsync(int index)
         {
             Console.WriteLine("Load level " + index);
-            foreach (var g in GameObject.all.Where(g => !g.transform.root.gameObject.kept).ToList()) Object.Destroy(g);
+            loading = true;
         }
     }
 
@@ -244,11 +246,12 @@ namespace UnityEngine
         public static void Reset()
         {
             GameObject.all.Clear();
+            Application.loading = false;
             Time.timeScale = 1;
             heldKey = KeyCode.None;
         }
 
-        /// <summary>Start once, Update, due invokes and coroutines, rigidbodies moved, then OnGUI.</summary>
+        /// <summary>Start once, Update, due invokes and coroutines, rigidbodies moved, OnGUI, then a level load.</summary>
         public static void Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
@@ -262,6 +265,9 @@ namespace UnityEngine
             foreach (var g in GameObject.all.Where(g => g.active))
                 foreach (var body in g.components.OfType<Rigidbody>()) g.transform.position += body.velocity * Time.deltaTime;
             foreach (var b in Running()) Send(b, "OnGUI");
+            if (!Application.loading) return;
+            Application.loading = false;
+            foreach (var g in GameObject.all.Where(g => !g.transform.root.gameObject.kept).ToList()) Object.Destroy(g);
         }
 
         static List<MonoBehaviour> Running() => GameObject.all.Where(g => g.active)

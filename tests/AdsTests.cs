@@ -68,6 +68,7 @@ public class AdsTests : Scene
         Assert.False(ads);
         Assert.Same(newer, AdsScript.AdsScriptIns);
         Application.LoadLevelAsync(1);
+        Run(0.1f);
         Assert.True(newer);
         Assert.False(menu);
     }
