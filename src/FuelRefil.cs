@@ -33,11 +33,9 @@ public class FuelRefil : MonoBehaviour {
 				StartCoroutine (hide ());
 			}
 		}
-		// This runs for any collider, after the coroutine started above has already run up to its
-		// first yield.
-		Time.timeScale =0;
 	}
 	IEnumerator show(){
+		Time.timeScale = 0;
 		showFulWindow.SetActive (true);
 		showFullAlready.SetActive (false);
 		yield return new WaitForSeconds (3);

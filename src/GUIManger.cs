@@ -46,6 +46,11 @@ public class GUIManger : MonoBehaviour
 			}
 			
 		}
+
+		if (looading) 
+		{
+			LoadingInterval ();
+		}
 	}
 
 	public void OnPlayClicked()
@@ -88,6 +93,11 @@ public class GUIManger : MonoBehaviour
 	public void OnMap_2_Clicked()
 	{
 
+		looading = true;
+		
+		Loadingg (2);
+
+		Application.LoadLevelAsync (2);
 		
 	}
 
@@ -97,8 +107,7 @@ public class GUIManger : MonoBehaviour
 		
 		Loadingg (3);
 
-		// Map 3 loads build index 2, and the 3 passed to Loadingg is only stored in l.
-		Application.LoadLevelAsync (2);
+		Application.LoadLevelAsync (3);
 		
 	}
 

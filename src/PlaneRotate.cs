@@ -19,11 +19,11 @@ using UnityEngine;
     {
             bigfan.transform.Rotate(0f, speed*Time.deltaTime, 0f);
 
-            if (crruntpoint < waypoits.Length)
+            if (crruntpoint < waypoits.Length && Vector3.Distance(transform.position, waypoits[crruntpoint].transform.position) == 0)
             {
 
-                // Advances one waypoint every frame and wraps to 0 below, so the index stays in
-                // range.
+                // Moves on once the current waypoint is reached, and wraps to 0 below, so the index
+                // stays in range.
                 crruntpoint++;
             }
 

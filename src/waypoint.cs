@@ -63,6 +63,7 @@ public class waypoint : MonoBehaviour {
         mainRot = Quaternion.LookRotation(waypoints[number].transform.position - transform.position);
         // Lerp clamps t to 1, so the rotation turns fully toward the target every frame.
         transform.rotation = Quaternion.Lerp(transform.rotation, mainRot, 2f);
+        transform.position = Vector3.MoveTowards(transform.position, waypoints[number].transform.position, speed * Time.deltaTime);
 
     }
 

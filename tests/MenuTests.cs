@@ -55,4 +55,19 @@ public class MenuTests : Scene
         menu.OnRateClicked();
         Assert.Equal("Open URL https://more.example\nOpen URL https://rate.example\n", Shown());
     }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void EachMapShowsTheLoadingScreenAndLoadsItsOwnLevel(int map)
+    {
+        menu.OnPlayClicked();
+        typeof(GUIManger).GetMethod($"OnMap_{map}_Clicked").Invoke(menu, null);
+        Run(0.1f);
+        Assert.True(menu.LoadingSAcreen.activeSelf);
+        Assert.False(menu.HomeScreen.activeSelf || menu.MapSelectionScreen.activeSelf);
+        Assert.Same(menu.LoadingSprites[0], menu.mainloading.GetComponent<Image>().sprite);
+        Assert.Contains("Load level " + map, Shown());
+    }
 }
