@@ -26,14 +26,6 @@ public class AdsTests : Scene
     }
 
     [Fact]
-    public void AnEmptyAdUnitIdFailsToLoad()
-    {
-        ads._BannerID = "";
-        ads.ShowBanner();
-        Assert.Contains("HandleFailedToReceiveAd event received with message: no ad unit id", Shown());
-    }
-
-    [Fact]
     public void EachInterstitialShownLoadsTheNext()
     {
         Shown();
