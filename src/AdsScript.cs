@@ -136,6 +136,12 @@ public class AdsScript : MonoBehaviour
 
         string adUnitId = _InterstitialID;
 
+        // The one shown before is released before a new one takes its place.
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
+
         // Initialize an InterstitialAd.
         interstitial = new InterstitialAd(adUnitId);
        

@@ -70,5 +70,7 @@ namespace GoogleMobileAds.Api
             if (loaded) Console.WriteLine($"AdMob interstitial {adUnitId} shown");
             loaded = false;
         }
+
+        public void Destroy() => Console.WriteLine($"AdMob interstitial {adUnitId} removed");
     }
 }

@@ -31,7 +31,7 @@ public class AdsTests : Scene
         Shown();
         ads._ADInterstitialShow();
         ads._ADInterstitialShow();
-        Assert.Equal(2, Shown().Split("AdMob interstitial inter1 shown\nHandleInterstitialLoaded").Length - 1);
+        Assert.Equal(2, Shown().Split("AdMob interstitial inter1 shown\nAdMob interstitial inter1 removed\nHandleInterstitialLoaded").Length - 1);
     }
 
     [Fact]
