@@ -41,9 +41,9 @@ public class AdsScript : MonoBehaviour
     public ADSIZE BannerType;
 
     /// <summary>
-    /// Static, so the size is shared by every instance; only adpostion_size sets it.
+    /// Static, so the size is shared by every instance; only adposition_size sets it.
     /// </summary>
-    private static AdSize _addFormate;
+    private static AdSize _adFormat;
 
     public enum BannerPosition
     {
@@ -58,7 +58,7 @@ public class AdsScript : MonoBehaviour
 
     public BannerPosition bannerposition = BannerPosition.BOTTOM_CENTER;
 
-    private static AdPosition _adpositiob;
+    private static AdPosition _adPosition;
 
     public string _BannerID = string.Empty;
 
@@ -92,7 +92,7 @@ public class AdsScript : MonoBehaviour
 
         // Must run before RequestBanner, because the BannerView constructor reads the size and
         // position chosen here.
-        adpostion_size();
+        adposition_size();
         RequestInterstitial();
         RequestBanner();
 
@@ -110,12 +110,9 @@ public class AdsScript : MonoBehaviour
     {
 
 
-        string adUnitId = _BannerID;
-
-        
         // The field then refers only to this newest view, and _ADBannerShow and _ADbannerHide act
         // on that one.
-        bannerView = new BannerView(adUnitId,_addFormate, _adpositiob);
+        bannerView = new BannerView(_BannerID,_adFormat, _adPosition);
 
         // Register for ad events.
         bannerView.OnAdLoaded += this.HandleAdLoaded;
@@ -134,8 +131,6 @@ public class AdsScript : MonoBehaviour
     {
 
 
-        string adUnitId = _InterstitialID;
-
         // The one shown before is released before a new one takes its place.
         if (interstitial != null)
         {
@@ -143,7 +138,7 @@ public class AdsScript : MonoBehaviour
         }
 
         // Initialize an InterstitialAd.
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(_InterstitialID);
        
 
         // Register for ad events.
@@ -168,30 +163,30 @@ public class AdsScript : MonoBehaviour
             .Build();
     }
 
-    private void adpostion_size()
+    private void adposition_size()
     {
         if (BannerType == ADSIZE.Banner)
         {
-            _addFormate = AdSize.Banner;
+            _adFormat = AdSize.Banner;
         }
 
         else if (BannerType == ADSIZE.MediumRectangle)
         {
-            _addFormate = AdSize.MediumRectangle;
+            _adFormat = AdSize.MediumRectangle;
         }
         else if (BannerType == ADSIZE.IABBanner)
         {
-            _addFormate = AdSize.IABBanner;
+            _adFormat = AdSize.IABBanner;
         }
 
         else if (BannerType == ADSIZE.Leaderboard)
         {
-            _addFormate = AdSize.Leaderboard;
+            _adFormat = AdSize.Leaderboard;
         }
 
         else if (BannerType == ADSIZE.SmartBanner)
         {
-            _addFormate = AdSize.SmartBanner;
+            _adFormat = AdSize.SmartBanner;
         }
 
 
@@ -200,27 +195,27 @@ public class AdsScript : MonoBehaviour
 
         if (bannerposition == BannerPosition.TOP_LEFT)
 
-        { _adpositiob = AdPosition.TopLeft; }
+        { _adPosition = AdPosition.TopLeft; }
 
         if (bannerposition == BannerPosition.TOP_CENTER)
         {
 
-            _adpositiob = AdPosition.Top;
+            _adPosition = AdPosition.Top;
 
         }
 
         if (bannerposition == BannerPosition.TOP_RIGHT)
 
-        { _adpositiob = AdPosition.TopRight; }
+        { _adPosition = AdPosition.TopRight; }
 
         if (bannerposition == BannerPosition.BOTTOM_LEFT)
 
-        { _adpositiob = AdPosition.BottomLeft; }
+        { _adPosition = AdPosition.BottomLeft; }
 
         if (bannerposition == BannerPosition.BOTTOM_CENTER)
         {
 
-            _adpositiob = AdPosition.Bottom;
+            _adPosition = AdPosition.Bottom;
             // Only the bottom-centre position keeps this object across scene loads here; other
             // positions depend on the AdsScriptIns getter being read.
             DontDestroyOnLoad(transform.gameObject);
@@ -229,7 +224,7 @@ public class AdsScript : MonoBehaviour
 
         if (bannerposition == BannerPosition.BOTTOM_RIGHT)
 
-        { _adpositiob = AdPosition.BottomRight; }
+        { _adPosition = AdPosition.BottomRight; }
 
     }
 
