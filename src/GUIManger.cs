@@ -19,7 +19,7 @@ public class GUIManger : MonoBehaviour
 	public Sprite[] LoadingSprites;
 	public GameObject LoadingSAcreen;
 
-	private bool looading;
+	private bool loading;
 	int i;
 	int l;
 
@@ -47,7 +47,7 @@ public class GUIManger : MonoBehaviour
 			
 		}
 
-		if (looading) 
+		if (loading) 
 		{
 			LoadingInterval ();
 		}
@@ -78,9 +78,9 @@ public class GUIManger : MonoBehaviour
 
 	public void OnMap_1_Clicked()
 	{
-		looading = true;
+		loading = true;
 		
-		Loadingg (1);
+		Loading (1);
 		
 		// The scene at build index 1 loads asynchronously, so the loading screen stays up until
 		// the new scene replaces this one.
@@ -93,9 +93,9 @@ public class GUIManger : MonoBehaviour
 	public void OnMap_2_Clicked()
 	{
 
-		looading = true;
+		loading = true;
 		
-		Loadingg (2);
+		Loading (2);
 
 		Application.LoadLevelAsync (2);
 		
@@ -103,9 +103,9 @@ public class GUIManger : MonoBehaviour
 
 	public void OnMap_3_Clicked(){
 		
-		looading = true;
+		loading = true;
 		
-		Loadingg (3);
+		Loading (3);
 
 		Application.LoadLevelAsync (3);
 		
@@ -120,7 +120,7 @@ public class GUIManger : MonoBehaviour
 
 	}
 
-	void Loadingg(int level_load)
+	void Loading(int level_load)
 	{
 		HomeScreen.SetActive (false);
 
