@@ -15,17 +15,17 @@ public class ui : MonoBehaviour
     {
         
     }
-    void OnTriggerEnter(Collider iclollide)
+    void OnTriggerEnter(Collider other)
     {
         // Matches the exact object name; a renamed bike won't show the box.
-        if (iclollide.transform.name=="Motorbike"){
+        if (other.transform.name=="Motorbike"){
             display = true;
         }
        
     }
-    void OnTriggerExit(Collider ucollide)
+    void OnTriggerExit(Collider other)
     {
-        if (ucollide.transform.name == "Motorbike")
+        if (other.transform.name == "Motorbike")
         {
             display = false;
         }
