@@ -4,7 +4,7 @@ public class Rotator : MonoBehaviour
 
 {
     public GameObject rotator;
-    GameObject des;
+    GameObject spawned;
     // Start is called before the first frame update
     void Start()
     {
@@ -18,10 +18,10 @@ public class Rotator : MonoBehaviour
     {
         
         // Only the latest spawn is pushed and spun; the prefab needs a Rigidbody.
-        if ( des !=null)
+        if ( spawned !=null)
         {
-            des.GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, -50 * Time.deltaTime), ForceMode.Impulse);
-            des.transform.Rotate(new Vector3(0, 1, 0));
+            spawned.GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, -50 * Time.deltaTime), ForceMode.Impulse);
+            spawned.transform.Rotate(new Vector3(0, 1, 0));
         }
         
     }
@@ -31,7 +31,7 @@ public class Rotator : MonoBehaviour
     void spawn()
     {
 
-        des=Instantiate(rotator,transform.position,rotator.transform.rotation);
+        spawned=Instantiate(rotator,transform.position,rotator.transform.rotation);
 
     }
     
