@@ -1,4 +1,4 @@
-// The start: plays the part of the host that Unity would be. It builds the menu's and the level's
+// Plays the part of the host that Unity would be. It builds the menu's and the level's
 // objects with the scripts from src/, runs frames, and delivers the player's clicks and the
 // physics' trigger messages. What the player would see is printed.
 using System;
